@@ -1,0 +1,202 @@
+using System;
+using System.Linq;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using RacingGameKit;
+using RacingGameKit.Helpers;
+
+
+public class Set_Postion : MonoBehaviour {
+    private RacingGameKit.Racer_Detail PlayerDetails;
+
+    private Transform[] DistanceMeasurementObjects;
+
+    [HideInInspector]
+    public GameObject DistanceTransformContainer;
+
+    [HideInInspector]
+    public float RaceLength;
+
+    private GameObject FinishPoint;
+
+    public GameObject Waypoints;
+    private List<RacingGameKit.Racer_Detail> ListRacers = new List<RacingGameKit.Racer_Detail>();
+    public float DistancePointDensity = 50;
+    private List<Transform> DistanceList = new List<Transform>();
+    private float SW = Screen.width;
+    private float SH = Screen.height;
+    private Transform[] DistanceArray;
+    private int DistanceArrayLenght;
+    /// <summary>
+    /// This is static, so it is shared by every instance.
+    /// </summary>
+    public static string pos = string.Empty;
+    // Use this for initialization
+    void Start() {
+
+        DistanceTransformContainer = new GameObject();
+        DistanceTransformContainer.name = "_DistanceContainer";
+        DistanceArray = GetChildTransforms(DistanceTransformContainer.transform);
+        DistanceList.AddRange(DistanceArray);
+        DistanceArrayLenght = DistanceArray.Length;
+
+
+        CreateDistanceMeasurementTransforms();
+
+
+    }
+
+    // Update is called once per frame
+    void Update() {
+
+
+        CalculateStandingsByDistance();
+        
+    }
+
+    private void setPostion() {
+        if (PlayerDetails != null) {
+            pos =  PlayerDetails.RacerStanding.ToString();
+        }
+    }
+
+    private void CalculateStandingsByDistance() {
+        
+        int num = 0;
+
+        foreach (RacingGameKit.Racer_Detail listRacer in this.ListRacers) {
+            if (listRacer.RacerFinished && !listRacer.RacerDestroyed)
+                ++num;
+        }
+        // When every racer has finished, there is nothing to rank.
+        if (num >= this.ListRacers.Count)
+            return;
+        RacingGameKit.Helpers.RacerComparer racerComparer = new RacingGameKit.Helpers.RacerComparer();
+        // Only the unfinished tail is sorted, so finished racers keep their places at the front.
+        this.ListRacers.Sort(num, this.ListRacers.Count - num, (IComparer<RacingGameKit.Racer_Detail>)racerComparer);
+        for (int index = num; index < this.ListRacers.Count; ++index) {
+            if (!this.ListRacers[index].RacerFinished && !this.ListRacers[index].RacerDestroyed) {
+                // This is a 1-based rank, and it is overwritten for each active racer, so the last
+                // one visited is the one kept.
+                pos = string.Empty + (index + 1);
+                Debug.Log(pos);
+            }
+        }
+        // Restores the whole list to RacerStanding order.
+        this.ListRacers.Sort((Comparison<RacingGameKit.Racer_Detail>)((r1, r2) => r1.RacerStanding.CompareTo(r2.RacerStanding)));
+    }
+
+
+    private void CreateDistanceMeasurementTransforms() {
+        if (this.Waypoints == null)
+            return;
+        this.DistanceTransformContainer = new GameObject();
+        this.DistanceTransformContainer.name = "_DistanceContainer";
+        Transform[] childTransforms = this.GetChildTransforms(this.Waypoints.transform);
+        if (childTransforms.Length < 2)
+            return;
+        // Keeps at least one measuring point per waypoint. For example, 3 waypoints with a density
+        // of 2 raise the density to 3.
+        if ((double)this.DistancePointDensity < (double)childTransforms.Length)
+            this.DistancePointDensity = (float)childTransforms.Length;
+        // A SplineInterpolator must be on this GameObject, or the setup call dereferences null.
+        SplineInterpolator component = ((object)this.GetComponent(typeof(SplineInterpolator))) as SplineInterpolator;
+        this.SetupSplineInterpolator(component, childTransforms);
+        component.StartInterpolation(new bool?(), false, eWrapMode.ONCE);
+        for (int index = 0; (double)index <= (double)this.DistancePointDensity - 1.0; ++index) {
+            // Spline time runs from 0 to a duration of 5, so point i sits at i*5/density. For
+            // example, with a density of 50, point 49 samples time 4.9, and the finish is placed
+            // separately.
+            Vector3 hermiteAtTime = component.GetHermiteAtTime((float)index * 5f / this.DistancePointDensity);
+            GameObject gameObject = new GameObject();
+            // Zero-padding keeps names 00 to 09 ahead of 10 and up when the names are compared as
+            // strings.
+            if (index < 10)
+                gameObject.name = "0" + index.ToString();
+            else
+                gameObject.name = index.ToString();
+            gameObject.transform.parent = this.DistanceTransformContainer.transform;
+            gameObject.transform.localPosition = hermiteAtTime;
+        }
+        if ((UnityEngine.Object)this.FinishPoint != (UnityEngine.Object)null) {
+            GameObject gameObject = new GameObject();
+            // The finish point is named after the density, such as 50 after 00 to 49, so it sorts
+            // last.
+            gameObject.name = this.DistancePointDensity.ToString();
+            gameObject.transform.parent = this.DistanceTransformContainer.transform;
+            gameObject.transform.localPosition = this.FinishPoint.transform.position;
+            gameObject.transform.localRotation = this.FinishPoint.transform.rotation;
+        }
+        else
+            return;
+        this.DistanceMeasurementObjects = this.GetChildTransforms(this.DistanceTransformContainer.transform);
+        // GetUpperBound(0) is Length-1, so index+1 stays in range while the gaps between
+        // consecutive points are summed.
+        for (int index = 0; index < this.DistanceMeasurementObjects.GetUpperBound(0); ++index) {
+            if (index < this.DistanceMeasurementObjects.GetUpperBound(0) && index != this.DistanceMeasurementObjects.GetUpperBound(0))
+                this.RaceLength += Vector3.Distance(((Component) this.DistanceMeasurementObjects[index]).transform.position, ((Component) this.DistanceMeasurementObjects[index + 1]).transform.position);
+        }
+        Set_Postion.FixDistancePointRotations(this.DistanceTransformContainer);
+    }
+
+    private void SetupSplineInterpolator(SplineInterpolator interp, Transform[] trans) {
+        bool closePath = false;
+        float duration = 5f;
+        Set_Postion.eOrientationMode orient = Set_Postion.eOrientationMode.NODE;
+        interp.Reset();
+        // Spreads the duration evenly over the segments. For example, 5 waypoints on an open path
+        // give 5/4 = 1.25 per segment.
+        float localDuration = closePath ? duration / (float)trans.Length : duration / (float)(trans.Length - 1);
+        // This is declared outside the loop because it equals trans.Length afterwards and is used
+        // for auto-close.
+        int index = 0;
+        for (; index < trans.Length; ++index) {
+            if (orient == Set_Postion.eOrientationMode.NODE)
+                interp.AddPoint(trans[index].position, trans[index].rotation, localDuration * (float)index, new Vector2(0.0f, 1f));
+            else if (orient == Set_Postion.eOrientationMode.TANGENT) {
+                Quaternion quaternion;
+                if (index != trans.Length - 1)
+                    quaternion = Quaternion.LookRotation(trans[index + 1].position - trans[index].position, trans[index].up);
+                else if (closePath)
+                    quaternion = Quaternion.LookRotation(trans[0].position - trans[index].position, trans[index].up);
+                else
+                    quaternion = trans[index].rotation;
+                interp.AddPoint(trans[index].position, quaternion, localDuration * (float)index, new Vector2(0.0f, 1f));
+            }
+        }
+        if (!closePath)
+            return;
+        interp.SetAutoCloseMode(localDuration * (float)index);
+    }
+
+    private Transform[] GetChildTransforms(Transform RootTransform) {
+        if (RootTransform == null)
+            return new Transform[0];
+        List<Transform> list = new List<Component>((IEnumerable<Component>)((Component)RootTransform).GetComponentsInChildren(typeof(Transform))).ConvertAll<Transform>((Converter<Component, Transform>)(c => (Transform)c));
+        // GetComponentsInChildren includes the root's own Transform, so it is removed here.
+        list.Remove(((Component)RootTransform).transform);
+        // Every child name must parse as an integer, or Convert.ToInt32 throws.
+        list.Sort((Comparison<Transform>)((a, b) => Convert.ToInt32(((UnityEngine.Object)a).name).CompareTo(Convert.ToInt32(((UnityEngine.Object)b).name))));
+        return list.ToArray();
+    }
+
+    public static void FixDistancePointRotations(GameObject DistancePointContainer) {
+        List<Transform> list = new List<Component>((IEnumerable<Component>)DistancePointContainer.GetComponentsInChildren(typeof(Transform))).ConvertAll<Transform>((Converter<Component, Transform>)(c => (Transform)c));
+        list.Remove(DistancePointContainer.transform);
+        list.Sort((Comparison<Transform>)((a, b) => ((UnityEngine.Object)a).name.CompareTo(((UnityEngine.Object)b).name)));
+        Transform[] array = list.ToArray();
+        // Each point faces the next one, and the last point keeps its own rotation.
+        for (int index = 0; index < array.Length - 1; ++index) {
+            if ((UnityEngine.Object)array[index + 1] != (UnityEngine.Object)null)
+                ((Component)array[index]).transform.LookAt(((Component)array[index + 1]).transform);
+            if (index == array.Length - 1)
+                ((Component)array[index]).transform.LookAt(((Component)array[1]).transform);
+        }
+    }
+
+    public enum eOrientationMode {
+        NODE,
+        TANGENT,
+    }
+}

@@ -1,0 +1,8 @@
+using System;
+[Serializable]
+public enum Btn
+{
+	Mainmenu = 0,
+	Replay = 1,
+	Next_half = 2
+}

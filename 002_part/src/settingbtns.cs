@@ -1,0 +1,7 @@
+using System;
+[Serializable]
+public enum settingbtns
+{
+	back = 0,
+	next = 1
+}
