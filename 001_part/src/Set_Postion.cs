@@ -18,7 +18,7 @@ public class Set_Postion : MonoBehaviour {
     [HideInInspector]
     public float RaceLength;
 
-    private GameObject FinishPoint;
+    public GameObject FinishPoint;
 
     public GameObject Waypoints;
     private List<RacingGameKit.Racer_Detail> ListRacers = new List<RacingGameKit.Racer_Detail>();
@@ -40,6 +40,8 @@ public class Set_Postion : MonoBehaviour {
         DistanceArray = GetChildTransforms(DistanceTransformContainer.transform);
         DistanceList.AddRange(DistanceArray);
         DistanceArrayLenght = DistanceArray.Length;
+        ListRacers.AddRange(FindObjectsOfType(typeof(RacingGameKit.Racer_Detail)).Cast<RacingGameKit.Racer_Detail>());
+        PlayerDetails = (RacingGameKit.Racer_Detail)GameObject.FindWithTag("Player").GetComponent(typeof(RacingGameKit.Racer_Detail));
 
 
         CreateDistanceMeasurementTransforms();
@@ -52,7 +54,7 @@ public class Set_Postion : MonoBehaviour {
 
 
         CalculateStandingsByDistance();
-        
+        setPostion();
     }
 
     private void setPostion() {
@@ -77,10 +79,8 @@ public class Set_Postion : MonoBehaviour {
         this.ListRacers.Sort(num, this.ListRacers.Count - num, (IComparer<RacingGameKit.Racer_Detail>)racerComparer);
         for (int index = num; index < this.ListRacers.Count; ++index) {
             if (!this.ListRacers[index].RacerFinished && !this.ListRacers[index].RacerDestroyed) {
-                // This is a 1-based rank, and it is overwritten for each active racer, so the last
-                // one visited is the one kept.
-                pos = string.Empty + (index + 1);
-                Debug.Log(pos);
+                // Each active racer's 1-based place.
+                this.ListRacers[index].RacerStanding = index + 1;
             }
         }
         // Restores the whole list to RacerStanding order.
