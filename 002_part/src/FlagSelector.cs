@@ -135,6 +135,73 @@ public class FlagSelector : MonoBehaviour
 			oppontflages_guitexture.texture = flages_texture2d[op_flage_no];
 			Opponent.renderer.material.mainTexture = uniform_Texture[op_flage_no];
 		}
+		else if (_button == click_state.p_up)
+		{
+			// The player's steps mirror the opponent's, skipping the opponent's index.
+			if (op_flage_no != p_flage_no + 1)
+			{
+				if (p_flage_no < 9)
+				{
+					p_flage_no = p_flage_no + 1;
+				}
+				else if (op_flage_no == 0)
+				{
+					p_flage_no = 1;
+				}
+				else
+				{
+					p_flage_no = 0;
+				}
+			}
+			else if (p_flage_no < 8)
+			{
+				p_flage_no = p_flage_no + 2;
+			}
+			else if (op_flage_no == 0)
+			{
+				p_flage_no = 1;
+			}
+			else
+			{
+				p_flage_no = 0;
+			}
+			PlayerPrefs.SetInt("playerteam", p_flage_no);
+			playerflages_guitexture.texture = flages_texture2d[p_flage_no];
+			Player.renderer.material.mainTexture = uniform_Texture[p_flage_no];
+		}
+		else if (_button == click_state.p_down)
+		{
+			if (op_flage_no != p_flage_no - 1)
+			{
+				if (p_flage_no > 0)
+				{
+					p_flage_no = p_flage_no - 1;
+				}
+				else if (op_flage_no == 9)
+				{
+					p_flage_no = 8;
+				}
+				else
+				{
+					p_flage_no = 9;
+				}
+			}
+			else if (p_flage_no > 1)
+			{
+				p_flage_no = p_flage_no - 2;
+			}
+			else if (op_flage_no == 9)
+			{
+				p_flage_no = 8;
+			}
+			else
+			{
+				p_flage_no = 9;
+			}
+			PlayerPrefs.SetInt("playerteam", p_flage_no);
+			playerflages_guitexture.texture = flages_texture2d[p_flage_no];
+			Player.renderer.material.mainTexture = uniform_Texture[p_flage_no];
+		}
 	}
 	public virtual bool IsMobile()
 	{
