@@ -19,12 +19,14 @@ static class Example
 		return button.AddComponent<T>();
 	}
 
-	static GameObject Camera(string name)
+	// A camera with its music and the receiver of the music messages.
+	static AudioSource Camera(string name)
 	{
 		GameObject camera = new GameObject(name);
-		camera.AddComponent<AudioSource>().clip = new AudioClip { name = "music" };
 		camera.AddComponent<camera_music>();
-		return camera;
+		AudioSource music = camera.AddComponent<AudioSource>();
+		music.clip = new AudioClip { name = "music" };
+		return music;
 	}
 
 	static GUITexture Gui(string name) => new GameObject(name).AddComponent<GUITexture>();
@@ -106,8 +108,7 @@ static class Example
 		PlayerPrefs.SetInt("Music", 1);
 		PlayerPrefs.SetInt("difficulty", 2);
 		PlayerPrefs.SetInt("time", 0);
-		AudioSource mainMusic = Camera("Main Camera").GetComponent(typeof(AudioSource)) as AudioSource;
-		AudioSource music = Camera("Camera").GetComponent(typeof(AudioSource)) as AudioSource;
+		AudioSource mainMusic = Camera("Main Camera"), music = Camera("Camera");
 		var kinds = new[] { (btns_name.Music, settingbtns.next), (btns_name.Sound, settingbtns.next), (btns_name.Difficulty, settingbtns.back),
 			(btns_name.Difficulty, settingbtns.next), (btns_name.time, settingbtns.back), (btns_name.time, settingbtns.next) };
 		SettingButton[] buttons = kinds.Select(kind =>

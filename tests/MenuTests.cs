@@ -17,10 +17,11 @@ public class MenuTests
 		(player, GameObject opponent) = (new GameObject("Player"), new GameObject("Opponent"));
 		player.AddComponent<Renderer>();
 		opponent.AddComponent<Renderer>();
-		FlagSelector[] buttons = Enum.GetValues<click_state>().Select(state => Scene.Add<FlagSelector>(state.ToString())).ToArray();
-		foreach (FlagSelector b in buttons)
+		FlagSelector[] buttons = new FlagSelector[4];
+		foreach (click_state state in Enum.GetValues<click_state>())
 		{
-			(b.BtnType, b.playerflages_guitexture, b.oppontflages_guitexture) = ((click_state)Array.IndexOf(buttons, b), playerFlag, opponentFlag);
+			FlagSelector b = buttons[(int)state] = Scene.Add<FlagSelector>(state.ToString());
+			(b.BtnType, b.playerflages_guitexture, b.oppontflages_guitexture) = (state, playerFlag, opponentFlag);
 			(b.flages_texture2d, b.uniform_Texture, b.Player, b.Opponent) = (flags, uniforms, player, opponent);
 			Scene.Send(b, "Start");
 		}
