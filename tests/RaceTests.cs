@@ -58,6 +58,12 @@ public class RaceTests
 		Scene.Near(path[3], points[6].transform.position);
 		for (int i = 0; i < 6; i++)
 			Scene.Near(new Vector3(0.6f, 0, 0.8f), points[i].transform.rotation * Vector3.forward);
+
+		// Over 100 points: 100 and up still face the next point, not the one named before them.
+		race = Track(120, path);
+		Scene.Send(race, "Start");
+		foreach (Component point in race.DistanceTransformContainer.GetComponentsInChildren(typeof(Transform)).Skip(1).SkipLast(1))
+			Scene.Near(new Vector3(0.6f, 0, 0.8f), point.transform.rotation * Vector3.forward);
 	}
 
 	[Fact]

@@ -80,7 +80,7 @@ public class SettingsTests
 		Assert.False(mainMusic.isPlaying || music.isPlaying);
 		Scene.Send(button, "OnMouseUp");
 		Assert.Equal((1, 1, button.level_tex2d[0]), (PlayerPrefs.GetInt("sound"), PlayerPrefs.GetInt("Music"), button.guitexture.texture));
-		Assert.True(music.isPlaying);
+		Assert.True(mainMusic.isPlaying && music.isPlaying);
 	}
 
 	[Fact]

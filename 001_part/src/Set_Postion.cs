@@ -110,8 +110,8 @@ public class Set_Postion : MonoBehaviour {
             // separately.
             Vector3 hermiteAtTime = component.GetHermiteAtTime((float)index * 5f / this.DistancePointDensity);
             GameObject gameObject = new GameObject();
-            // Zero-padding keeps names 00 to 09 ahead of 10 and up when the names are compared as
-            // strings.
+            // Names are zero-padded to two digits, 00 to 09; the points are sorted by their names
+            // as numbers.
             if (index < 10)
                 gameObject.name = "0" + index.ToString();
             else
@@ -184,7 +184,7 @@ public class Set_Postion : MonoBehaviour {
     public static void FixDistancePointRotations(GameObject DistancePointContainer) {
         List<Transform> list = new List<Component>((IEnumerable<Component>)DistancePointContainer.GetComponentsInChildren(typeof(Transform))).ConvertAll<Transform>((Converter<Component, Transform>)(c => (Transform)c));
         list.Remove(DistancePointContainer.transform);
-        list.Sort((Comparison<Transform>)((a, b) => ((UnityEngine.Object)a).name.CompareTo(((UnityEngine.Object)b).name)));
+        list.Sort((Comparison<Transform>)((a, b) => Convert.ToInt32(((UnityEngine.Object)a).name).CompareTo(Convert.ToInt32(((UnityEngine.Object)b).name))));
         Transform[] array = list.ToArray();
         // Each point faces the next one, and the last point keeps its own rotation.
         for (int index = 0; index < array.Length - 1; ++index) {

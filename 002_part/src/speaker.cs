@@ -49,6 +49,7 @@ public class speaker : MonoBehaviour
 			guitexture.texture = level_tex2d[0];
 			PlayerPrefs.SetInt("sound", 1);
 			PlayerPrefs.SetInt("Music", 1);
+			GameObject.Find("Main Camera").SendMessage("music_on");
 			GameObject.Find("Camera").SendMessage("musiccc_on");
 		}
 	}
