@@ -76,7 +76,7 @@ public class Set_Postion : MonoBehaviour {
             return;
         RacingGameKit.Helpers.RacerComparer racerComparer = new RacingGameKit.Helpers.RacerComparer();
         // Only the unfinished tail is sorted, so finished racers keep their places at the front.
-        this.ListRacers.Sort(num, this.ListRacers.Count - num, (IComparer<RacingGameKit.Racer_Detail>)racerComparer);
+        this.ListRacers.Sort(num, this.ListRacers.Count - num, racerComparer);
         for (int index = num; index < this.ListRacers.Count; ++index) {
             if (!this.ListRacers[index].RacerFinished && !this.ListRacers[index].RacerDestroyed) {
                 // Each active racer's 1-based place.
@@ -84,7 +84,7 @@ public class Set_Postion : MonoBehaviour {
             }
         }
         // Restores the whole list to RacerStanding order.
-        this.ListRacers.Sort((Comparison<RacingGameKit.Racer_Detail>)((r1, r2) => r1.RacerStanding.CompareTo(r2.RacerStanding)));
+        this.ListRacers.Sort((r1, r2) => r1.RacerStanding.CompareTo(r2.RacerStanding));
     }
 
 
@@ -98,17 +98,17 @@ public class Set_Postion : MonoBehaviour {
             return;
         // Keeps at least one measuring point per waypoint. For example, 3 waypoints with a density
         // of 2 raise the density to 3.
-        if ((double)this.DistancePointDensity < (double)childTransforms.Length)
-            this.DistancePointDensity = (float)childTransforms.Length;
+        if (this.DistancePointDensity < childTransforms.Length)
+            this.DistancePointDensity = childTransforms.Length;
         // A SplineInterpolator must be on this GameObject, or the setup call dereferences null.
-        SplineInterpolator component = ((object)this.GetComponent(typeof(SplineInterpolator))) as SplineInterpolator;
+        SplineInterpolator component = this.GetComponent(typeof(SplineInterpolator)) as SplineInterpolator;
         this.SetupSplineInterpolator(component, childTransforms);
-        component.StartInterpolation(new bool?(), false, eWrapMode.ONCE);
-        for (int index = 0; (double)index <= (double)this.DistancePointDensity - 1.0; ++index) {
+        component.StartInterpolation(null, false, eWrapMode.ONCE);
+        for (int index = 0; index <= this.DistancePointDensity - 1; ++index) {
             // Spline time runs from 0 to a duration of 5, so point i sits at i*5/density. For
             // example, with a density of 50, point 49 samples time 4.9, and the finish is placed
             // separately.
-            Vector3 hermiteAtTime = component.GetHermiteAtTime((float)index * 5f / this.DistancePointDensity);
+            Vector3 hermiteAtTime = component.GetHermiteAtTime(index * 5f / this.DistancePointDensity);
             GameObject gameObject = new GameObject();
             // Names are zero-padded to two digits, 00 to 09; the points are sorted by their names
             // as numbers.
@@ -119,7 +119,7 @@ public class Set_Postion : MonoBehaviour {
             gameObject.transform.parent = this.DistanceTransformContainer.transform;
             gameObject.transform.localPosition = hermiteAtTime;
         }
-        if ((UnityEngine.Object)this.FinishPoint != (UnityEngine.Object)null) {
+        if (this.FinishPoint != null) {
             GameObject gameObject = new GameObject();
             // The finish point is named after the density, such as 50 after 00 to 49, so it sorts
             // last.
@@ -135,7 +135,7 @@ public class Set_Postion : MonoBehaviour {
         // consecutive points are summed.
         for (int index = 0; index < this.DistanceMeasurementObjects.GetUpperBound(0); ++index) {
             if (index < this.DistanceMeasurementObjects.GetUpperBound(0) && index != this.DistanceMeasurementObjects.GetUpperBound(0))
-                this.RaceLength += Vector3.Distance(((Component) this.DistanceMeasurementObjects[index]).transform.position, ((Component) this.DistanceMeasurementObjects[index + 1]).transform.position);
+                this.RaceLength += Vector3.Distance(this.DistanceMeasurementObjects[index].position, this.DistanceMeasurementObjects[index + 1].position);
         }
         Set_Postion.FixDistancePointRotations(this.DistanceTransformContainer);
     }
@@ -147,13 +147,13 @@ public class Set_Postion : MonoBehaviour {
         interp.Reset();
         // Spreads the duration evenly over the segments. For example, 5 waypoints on an open path
         // give 5/4 = 1.25 per segment.
-        float localDuration = closePath ? duration / (float)trans.Length : duration / (float)(trans.Length - 1);
+        float localDuration = closePath ? duration / trans.Length : duration / (trans.Length - 1);
         // This is declared outside the loop because it equals trans.Length afterwards and is used
         // for auto-close.
         int index = 0;
         for (; index < trans.Length; ++index) {
             if (orient == Set_Postion.eOrientationMode.NODE)
-                interp.AddPoint(trans[index].position, trans[index].rotation, localDuration * (float)index, new Vector2(0.0f, 1f));
+                interp.AddPoint(trans[index].position, trans[index].rotation, localDuration * index, new Vector2(0.0f, 1f));
             else if (orient == Set_Postion.eOrientationMode.TANGENT) {
                 Quaternion quaternion;
                 if (index != trans.Length - 1)
@@ -162,36 +162,36 @@ public class Set_Postion : MonoBehaviour {
                     quaternion = Quaternion.LookRotation(trans[0].position - trans[index].position, trans[index].up);
                 else
                     quaternion = trans[index].rotation;
-                interp.AddPoint(trans[index].position, quaternion, localDuration * (float)index, new Vector2(0.0f, 1f));
+                interp.AddPoint(trans[index].position, quaternion, localDuration * index, new Vector2(0.0f, 1f));
             }
         }
         if (!closePath)
             return;
-        interp.SetAutoCloseMode(localDuration * (float)index);
+        interp.SetAutoCloseMode(localDuration * index);
     }
 
     private Transform[] GetChildTransforms(Transform RootTransform) {
         if (RootTransform == null)
             return new Transform[0];
-        List<Transform> list = new List<Component>((IEnumerable<Component>)((Component)RootTransform).GetComponentsInChildren(typeof(Transform))).ConvertAll<Transform>((Converter<Component, Transform>)(c => (Transform)c));
+        List<Transform> list = new List<Component>(RootTransform.GetComponentsInChildren(typeof(Transform))).ConvertAll(c => (Transform)c);
         // GetComponentsInChildren includes the root's own Transform, so it is removed here.
-        list.Remove(((Component)RootTransform).transform);
+        list.Remove(RootTransform);
         // Every child name must parse as an integer, or Convert.ToInt32 throws.
-        list.Sort((Comparison<Transform>)((a, b) => Convert.ToInt32(((UnityEngine.Object)a).name).CompareTo(Convert.ToInt32(((UnityEngine.Object)b).name))));
+        list.Sort((a, b) => Convert.ToInt32(a.name).CompareTo(Convert.ToInt32(b.name)));
         return list.ToArray();
     }
 
     public static void FixDistancePointRotations(GameObject DistancePointContainer) {
-        List<Transform> list = new List<Component>((IEnumerable<Component>)DistancePointContainer.GetComponentsInChildren(typeof(Transform))).ConvertAll<Transform>((Converter<Component, Transform>)(c => (Transform)c));
+        List<Transform> list = new List<Component>(DistancePointContainer.GetComponentsInChildren(typeof(Transform))).ConvertAll(c => (Transform)c);
         list.Remove(DistancePointContainer.transform);
-        list.Sort((Comparison<Transform>)((a, b) => Convert.ToInt32(((UnityEngine.Object)a).name).CompareTo(Convert.ToInt32(((UnityEngine.Object)b).name))));
+        list.Sort((a, b) => Convert.ToInt32(a.name).CompareTo(Convert.ToInt32(b.name)));
         Transform[] array = list.ToArray();
         // Each point faces the next one, and the last point keeps its own rotation.
         for (int index = 0; index < array.Length - 1; ++index) {
-            if ((UnityEngine.Object)array[index + 1] != (UnityEngine.Object)null)
-                ((Component)array[index]).transform.LookAt(((Component)array[index + 1]).transform);
+            if (array[index + 1] != null)
+                array[index].LookAt(array[index + 1]);
             if (index == array.Length - 1)
-                ((Component)array[index]).transform.LookAt(((Component)array[1]).transform);
+                array[index].LookAt(array[1]);
         }
     }
 
