@@ -21,9 +21,6 @@ public class FlagSelector : MonoBehaviour
 	{
 		BtnType = click_state.p_up;
 	}
-	static FlagSelector()
-	{
-	}
 	public virtual void btn_sound()
 	{
 		if (PlayerPrefs.GetInt("sound") == 1)
@@ -35,7 +32,6 @@ public class FlagSelector : MonoBehaviour
 	{
 		// Range is 0..9 in action_up; the saved team indexes both texture arrays, which need at
 		// least ten entries.
-		p_flage_no = 0;
 		p_flage_no = PlayerPrefs.GetInt("playerteam");
 		op_flage_no = 0;
 		// The opponent starts at 0 unless that is the player's team, so the two never match on
@@ -63,8 +59,7 @@ public class FlagSelector : MonoBehaviour
 	}
 	public virtual void action_up()
 	{
-		click_state _button = BtnType;
-		if (_button == click_state.op_up)
+		if (BtnType == click_state.op_up)
 		{
 			Debug.Log("up");
 			// Stepping up by one must not land on the player's index; if it would, the next branch
@@ -100,7 +95,7 @@ public class FlagSelector : MonoBehaviour
 			oppontflages_guitexture.texture = flages_texture2d[op_flage_no];
 			Opponent.renderer.material.mainTexture = uniform_Texture[op_flage_no];
 		}
-		else if (_button == click_state.op_down)
+		else if (BtnType == click_state.op_down)
 		{
 			// Mirror of the up case: skip the player's index when stepping down and wrap below 0
 			// to 9, or to 8 when the player holds 9.
@@ -135,7 +130,7 @@ public class FlagSelector : MonoBehaviour
 			oppontflages_guitexture.texture = flages_texture2d[op_flage_no];
 			Opponent.renderer.material.mainTexture = uniform_Texture[op_flage_no];
 		}
-		else if (_button == click_state.p_up)
+		else if (BtnType == click_state.p_up)
 		{
 			// The player's steps mirror the opponent's, skipping the opponent's index.
 			if (op_flage_no != p_flage_no + 1)
@@ -169,7 +164,7 @@ public class FlagSelector : MonoBehaviour
 			playerflages_guitexture.texture = flages_texture2d[p_flage_no];
 			Player.renderer.material.mainTexture = uniform_Texture[p_flage_no];
 		}
-		else if (_button == click_state.p_down)
+		else if (BtnType == click_state.p_down)
 		{
 			if (op_flage_no != p_flage_no - 1)
 			{

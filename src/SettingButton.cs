@@ -40,20 +40,19 @@ public class SettingButton : MonoBehaviour
 	}
 	public virtual void action_up()
 	{
-		btns_name _select = Btn_Name;
-		if (_select == btns_name.Music)
+		if (Btn_Name == btns_name.Music)
 		{
 			music();
 		}
-		else if (_select == btns_name.Sound)
+		else if (Btn_Name == btns_name.Sound)
 		{
 			sound();
 		}
-		else if (_select == btns_name.Difficulty)
+		else if (Btn_Name == btns_name.Difficulty)
 		{
 			difficulty();
 		}
-		else if (_select == btns_name.time)
+		else if (Btn_Name == btns_name.time)
 		{
 			timef();
 		}
@@ -64,8 +63,7 @@ public class SettingButton : MonoBehaviour
 	/// </summary>
 	public virtual void music()
 	{
-		settingbtns _button = BtnType;
-		if (_button == settingbtns.back)
+		if (BtnType == settingbtns.back)
 		{
 			if (PlayerPrefs.GetInt("Music") == 1)
 			{
@@ -82,7 +80,7 @@ public class SettingButton : MonoBehaviour
 				GameObject.Find("Main Camera").SendMessage("music_on");
 			}
 		}
-		else if (_button == settingbtns.next)
+		else if (BtnType == settingbtns.next)
 		{
 			if (PlayerPrefs.GetInt("Music") == 1)
 			{
@@ -100,8 +98,7 @@ public class SettingButton : MonoBehaviour
 	}
 	public virtual void sound()
 	{
-		settingbtns _button = BtnType;
-		if (_button == settingbtns.back)
+		if (BtnType == settingbtns.back)
 		{
 			if (PlayerPrefs.GetInt("sound") == 1)
 			{
@@ -114,7 +111,7 @@ public class SettingButton : MonoBehaviour
 				btn_gui.texture = btn_texture[0];
 			}
 		}
-		else if (_button == settingbtns.next)
+		else if (BtnType == settingbtns.next)
 		{
 			if (PlayerPrefs.GetInt("sound") == 1)
 			{
@@ -136,8 +133,7 @@ public class SettingButton : MonoBehaviour
 	{
 		int no;
 		no = PlayerPrefs.GetInt("difficulty");
-		settingbtns _button = BtnType;
-		if (_button == settingbtns.back)
+		if (BtnType == settingbtns.back)
 		{
 			if (no > 0)
 			{
@@ -150,7 +146,7 @@ public class SettingButton : MonoBehaviour
 			btn_gui.texture = btn_texture[no];
 			PlayerPrefs.SetInt("difficulty", no);
 		}
-		else if (_button == settingbtns.next)
+		else if (BtnType == settingbtns.next)
 		{
 			if (no < 2)
 			{
@@ -172,8 +168,7 @@ public class SettingButton : MonoBehaviour
 	{
 		int no;
 		no = PlayerPrefs.GetInt("time");
-		settingbtns _button = BtnType;
-		if (_button == settingbtns.back)
+		if (BtnType == settingbtns.back)
 		{
 			if (no > 0)
 			{
@@ -186,7 +181,7 @@ public class SettingButton : MonoBehaviour
 			btn_gui.texture = btn_texture[no];
 			PlayerPrefs.SetInt("time", no);
 		}
-		else if (_button == settingbtns.next)
+		else if (BtnType == settingbtns.next)
 		{
 			if (no < 3)
 			{
@@ -206,8 +201,7 @@ public class SettingButton : MonoBehaviour
 	/// </summary>
 	public virtual void btns_setting()
 	{
-		btns_name _select = Btn_Name;
-		if (_select == btns_name.Music)
+		if (Btn_Name == btns_name.Music)
 		{
 			if (PlayerPrefs.GetInt("Music") == 0)
 			{
@@ -220,7 +214,7 @@ public class SettingButton : MonoBehaviour
 				GameObject.Find("Main Camera").SendMessage("music_on");
 			}
 		}
-		else if (_select == btns_name.Sound)
+		else if (Btn_Name == btns_name.Sound)
 		{
 			if (PlayerPrefs.GetInt("sound") == 0)
 			{
@@ -231,12 +225,12 @@ public class SettingButton : MonoBehaviour
 				btn_gui.texture = btn_texture[0];
 			}
 		}
-		else if (_select == btns_name.Difficulty)
+		else if (Btn_Name == btns_name.Difficulty)
 		{
 			// Indexes directly by the stored value, so a value outside the texture array throws.
 			btn_gui.texture = btn_texture[PlayerPrefs.GetInt("difficulty")];
 		}
-		else if (_select == btns_name.time)
+		else if (Btn_Name == btns_name.time)
 		{
 			btn_gui.texture = btn_texture[PlayerPrefs.GetInt("time")];
 		}

@@ -23,9 +23,6 @@ public class TournamentFlagSelector : MonoBehaviour
 	{
 		BtnType = tournament_state.arrow_next;
 	}
-	static TournamentFlagSelector()
-	{
-	}
 	public virtual void btn_sound()
 	{
 		if (PlayerPrefs.GetInt("sound") == 1)
@@ -45,7 +42,6 @@ public class TournamentFlagSelector : MonoBehaviour
 	public virtual void Start()
 	{
 		swipe_sound();
-		p_flage_no = 0;
 		// Starts from the match team, so player_tournament is written only after the first arrow
 		// press.
 		p_flage_no = PlayerPrefs.GetInt("playerteam");
@@ -68,8 +64,7 @@ public class TournamentFlagSelector : MonoBehaviour
 	}
 	public virtual void action_up()
 	{
-		tournament_state _button = BtnType;
-		if (_button == tournament_state.arrow_next)
+		if (BtnType == tournament_state.arrow_next)
 		{
 			Debug.Log("up");
 			// Cycles 0..9 with wraparound and has no clash check against the opponent.
@@ -84,7 +79,7 @@ public class TournamentFlagSelector : MonoBehaviour
 			PlayerPrefs.SetInt("player_tournament", p_flage_no);
 			playerflages_guitexture.texture = flages_texture2d[p_flage_no];
 		}
-		else if (_button == tournament_state.arrow_back)
+		else if (BtnType == tournament_state.arrow_back)
 		{
 			if (p_flage_no > 0)
 			{
