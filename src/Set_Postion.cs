@@ -65,19 +65,19 @@ public class Set_Postion : MonoBehaviour {
 
     private void CalculateStandingsByDistance() {
         
-        int num = 0;
+        int finishedCount = 0;
 
         foreach (RacingGameKit.Racer_Detail listRacer in this.ListRacers) {
             if (listRacer.RacerFinished && !listRacer.RacerDestroyed)
-                ++num;
+                ++finishedCount;
         }
         // When every racer has finished, there is nothing to rank.
-        if (num >= this.ListRacers.Count)
+        if (finishedCount >= this.ListRacers.Count)
             return;
         RacingGameKit.Helpers.RacerComparer racerComparer = new RacingGameKit.Helpers.RacerComparer();
         // Only the unfinished tail is sorted, so finished racers keep their places at the front.
-        this.ListRacers.Sort(num, this.ListRacers.Count - num, racerComparer);
-        for (int index = num; index < this.ListRacers.Count; ++index) {
+        this.ListRacers.Sort(finishedCount, this.ListRacers.Count - finishedCount, racerComparer);
+        for (int index = finishedCount; index < this.ListRacers.Count; ++index) {
             if (!this.ListRacers[index].RacerFinished && !this.ListRacers[index].RacerDestroyed) {
                 // Each active racer's 1-based place.
                 this.ListRacers[index].RacerStanding = index + 1;
@@ -101,32 +101,32 @@ public class Set_Postion : MonoBehaviour {
         if (this.DistancePointDensity < childTransforms.Length)
             this.DistancePointDensity = childTransforms.Length;
         // A SplineInterpolator must be on this GameObject, or the setup call dereferences null.
-        SplineInterpolator component = this.GetComponent(typeof(SplineInterpolator)) as SplineInterpolator;
-        this.SetupSplineInterpolator(component, childTransforms);
-        component.StartInterpolation(null, false, eWrapMode.ONCE);
+        SplineInterpolator interpolator = this.GetComponent(typeof(SplineInterpolator)) as SplineInterpolator;
+        this.SetupSplineInterpolator(interpolator, childTransforms);
+        interpolator.StartInterpolation(null, false, eWrapMode.ONCE);
         for (int index = 0; index <= this.DistancePointDensity - 1; ++index) {
             // Spline time runs from 0 to a duration of 5, so point i sits at i*5/density. For
             // example, with a density of 50, point 49 samples time 4.9, and the finish is placed
             // separately.
-            Vector3 hermiteAtTime = component.GetHermiteAtTime(index * 5f / this.DistancePointDensity);
-            GameObject gameObject = new GameObject();
+            Vector3 hermiteAtTime = interpolator.GetHermiteAtTime(index * 5f / this.DistancePointDensity);
+            GameObject distancePoint = new GameObject();
             // Names are zero-padded to two digits, 00 to 09; the points are sorted by their names
             // as numbers.
             if (index < 10)
-                gameObject.name = "0" + index.ToString();
+                distancePoint.name = "0" + index.ToString();
             else
-                gameObject.name = index.ToString();
-            gameObject.transform.parent = this.DistanceTransformContainer.transform;
-            gameObject.transform.localPosition = hermiteAtTime;
+                distancePoint.name = index.ToString();
+            distancePoint.transform.parent = this.DistanceTransformContainer.transform;
+            distancePoint.transform.localPosition = hermiteAtTime;
         }
         if (this.FinishPoint != null) {
-            GameObject gameObject = new GameObject();
+            GameObject distancePoint = new GameObject();
             // The finish point is named after the density, such as 50 after 00 to 49, so it sorts
             // last.
-            gameObject.name = this.DistancePointDensity.ToString();
-            gameObject.transform.parent = this.DistanceTransformContainer.transform;
-            gameObject.transform.localPosition = this.FinishPoint.transform.position;
-            gameObject.transform.localRotation = this.FinishPoint.transform.rotation;
+            distancePoint.name = this.DistancePointDensity.ToString();
+            distancePoint.transform.parent = this.DistanceTransformContainer.transform;
+            distancePoint.transform.localPosition = this.FinishPoint.transform.position;
+            distancePoint.transform.localRotation = this.FinishPoint.transform.rotation;
         }
         else
             return;
